@@ -320,6 +320,7 @@ namespace IPPbxScreensaverMain {
 					// Clearing the pool and adding one tip makes UpdatePanel show that tip on
 					// every tick.
 					tips.Clear();
+					tipHistory.Clear();
 					tips.Add(new Tip(GlobalStrings.TipTextTitleNoVelvodexIt, GlobalStrings.TipTextNoVelvodexIt));
 					this.UpdatePanel();
 
@@ -472,7 +473,7 @@ namespace IPPbxScreensaverMain {
 				// MouseMove that Windows sends would close the screensaver at once.
 				if (!this.MouseXY.IsEmpty) {
 					if (this.MouseXY != new Point(e.X, e.Y)) this.Close();
-					if(e.Clicks > 0)												this.Close();
+					if(e.Button != MouseButtons.None)												this.Close();
 				}
 				this.MouseXY = new Point(e.X, e.Y);
 			}
@@ -1166,10 +1167,10 @@ namespace IPPbxScreensaverMain {
 		private void buttonAccept_Click(object sender, System.EventArgs e) {
 			string METHOD_NAME = "buttonAccept_Click";
 
-			// The panel is hidden and the form is closed before the call is taken. A failure in
-			// the phone call is only traced and does not keep the screensaver open.
+			// The panel is hidden and the call is taken before the form is closed, since closing
+			// disposes the form and drops clmgr. A failure in the phone call is only traced and
+			// does not keep the screensaver open.
 			DisplayNewCallPanel(false);
-			Close();
 			try {
 				if(RingingLine != null) {
 					Out(tsGeneral, TraceLevel.Error, METHOD_NAME, "Try to hook off line");
@@ -1182,6 +1183,7 @@ namespace IPPbxScreensaverMain {
 			catch(Exception ex) {
 				Out(tsGeneral, TraceLevel.Error,  "buttonAccept_Click", ex.ToString());
 			}
+			Close();
 		}
 
 		/// <summary>

@@ -84,15 +84,15 @@ namespace IPPbxScreensaverMain
             // rereading.
             try
             {
-                // Writes a file when none exists so that the open below finds one.
+                // create config object
+                config = new IPPbxScreensaverConfig();
+
+                // Writes a file with the defaults when none exists so that the open below finds one.
                 if (false == File.Exists(configFileName))
                 {
                     // write base config to file 
                     WriteConfig();
                 }
-
-                // create config object
-                config = new IPPbxScreensaverConfig();
 
                 // open stream to apps config file
                 stream = new FileStream(configFileName, FileMode.Open);
