@@ -432,13 +432,15 @@ namespace IPPbxScreensaverMain {
 				} else {
 					fac = facx;
 				}
+				// Read before SizeMode changes: Mono gives an AutoSize box its earlier size back.
+				Size size = currentPanel.Size;
 				PictureBox pb = currentPanel as PictureBox;
 				// A shrunk picture box has to stretch the image, or it would show only a cropped
 				// part.
 				if(pb != null) pb.SizeMode = PictureBoxSizeMode.StretchImage;
 
-				currentPanel.Width = (int)((double)currentPanel.Width * fac);
-				currentPanel.Height = (int)((double)currentPanel.Height * fac);
+				currentPanel.Width = (int)((double)size.Width * fac);
+				currentPanel.Height = (int)((double)size.Height * fac);
 			}
 
 			Point p = new Point();

@@ -108,7 +108,8 @@ namespace IPPbxScreensaver.Tests {
 					int width = saver.On(() => box.Image.Width);
 					widths.Add(width);
 					if (width > 40) {
-						Assert.True(saver.On(() => box.Width <= screen.Width && box.Height <= screen.Height && box.SizeMode == PictureBoxSizeMode.StretchImage));
+						Assert.Equal(screen.Size, saver.On(() => box.Size));
+						Assert.Equal(PictureBoxSizeMode.StretchImage, saver.On(() => box.SizeMode));
 					}
 					saver.Raise(null, "OnKeyDown", new KeyEventArgs(Keys.N));
 				}
