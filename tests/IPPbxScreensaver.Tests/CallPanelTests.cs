@@ -24,6 +24,16 @@ namespace IPPbxScreensaver.Tests {
 			return Setup.WaitFor(() => saver.On(() => saver["panelNewCall"].Visible) == shown);
 		}
 
+		/// <summary>
+		/// Clicks Accept, checks that the saver closed and returns what the line manager wrote.
+		/// </summary>
+		private static string Accept(FormHost saver) {
+			var output = Setup.Output();
+			saver.Do(() => ((Button)saver["buttonAccept"]).PerformClick());
+			Assert.True(saver.Ended());
+			return output.ToString();
+		}
+
 		[Fact]
 		public void LineManagerDownShowsOnlyTheErrorTipWithItsTitleInRed() {
 			using (FormHost saver = Saver(null)) {
@@ -61,10 +71,7 @@ namespace IPPbxScreensaver.Tests {
 		public void AcceptHooksTheLineOffAndClosesTheSaver() {
 			using (FormHost saver = Saver("ring;2;0301234567;Alice Example;200;Bob Builder")) {
 				Assert.True(PanelShown(saver, true));
-				var output = Setup.Output();
-				saver.Do(() => ((Button)saver["buttonAccept"]).PerformClick());
-				Assert.True(saver.Ended());
-				Assert.Contains("DispHookOff: line 2", output.ToString());
+				Assert.Contains("DispHookOff: line 2", Accept(saver));
 			}
 		}
 
@@ -102,10 +109,7 @@ namespace IPPbxScreensaver.Tests {
 				Assert.True(PanelShown(saver, false));
 				Assert.True(PanelShown(saver, true));
 
-				var output = Setup.Output();
-				saver.Do(() => ((Button)saver["buttonAccept"]).PerformClick());
-				Assert.True(saver.Ended());
-				Assert.Contains("DispPickupGroupNotificationCall: line 0", output.ToString());
+				Assert.Contains("DispPickupGroupNotificationCall: line 0", Accept(saver));
 			}
 		}
 
