@@ -275,7 +275,8 @@ namespace IPPbxScreensaverMain {
 					this.currentPanel = pictureBoxPicture;
 					panelTipWindow.Visible = false;
 					try {
-						Image im = Image.FromFile(configHandler.Config.Picture);
+						// A 32-bit copy: Mono's PictureBox draws a 24-bit image (a JPEG) as nothing.
+						Image im = new Bitmap(Image.FromFile(configHandler.Config.Picture));
 						this.pictureBoxPicture.Image = im;
 					} catch (Exception exp) {
 						Trace.WriteLine("Could not load image" + configHandler.Config.Picture);
@@ -369,7 +370,8 @@ namespace IPPbxScreensaverMain {
 							int i = rand.Next(0,this.AvailablePictureFiles.Count-1);
 							FileInfo fi = (FileInfo)AvailablePictureFiles[i];
 							try {
-								Image im = Image.FromFile(fi.FullName);
+								// A 32-bit copy, as for one picture.
+								Image im = new Bitmap(Image.FromFile(fi.FullName));
 								this.pictureBoxPicture.SizeMode = PictureBoxSizeMode.AutoSize;
 								this.pictureBoxPicture.Image = im;
 								bDone = true;

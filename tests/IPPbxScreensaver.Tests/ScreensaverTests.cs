@@ -22,12 +22,33 @@ namespace IPPbxScreensaver.Tests {
 			return new FormHost(() => new IPPbxScreenSaverForm());
 		}
 
-		private static string Picture(string folder, string name, int width, int height) {
+		/// <summary>
+		/// A picture of one colour: a .jpg is saved as a JPEG, which loads as a 24-bit image.
+		/// </summary>
+		private static string Picture(string folder, string name, int width, int height, Color colour) {
 			string path = Path.Combine(folder, name);
 			using (Bitmap bitmap = new Bitmap(width, height)) {
-				bitmap.Save(path, ImageFormat.Png);
+				using (Graphics g = Graphics.FromImage(bitmap)) {
+					g.Clear(colour);
+				}
+				bitmap.Save(path, name.EndsWith(".jpg") ? ImageFormat.Jpeg : ImageFormat.Png);
 			}
 			return path;
+		}
+
+		/// <summary>
+		/// Whether the screen shows the colour at the centre of the picture box, once it is painted.
+		/// </summary>
+		private static bool OnScreen(FormHost saver, PictureBox box, Color colour) {
+			Point centre = saver.On(() => box.PointToScreen(new Point(box.Width / 2, box.Height / 2)));
+			return Setup.WaitFor(() => {
+				using (Bitmap pixel = new Bitmap(1, 1))
+				using (Graphics g = Graphics.FromImage(pixel)) {
+					g.CopyFromScreen(centre, Point.Empty, pixel.Size);
+					Color c = pixel.GetPixel(0, 0);
+					return Math.Abs(c.R - colour.R) + Math.Abs(c.G - colour.G) + Math.Abs(c.B - colour.B) < 24;
+				}
+			}, 3000);
 		}
 
 		[Fact]
@@ -81,7 +102,7 @@ namespace IPPbxScreensaver.Tests {
 		[InlineData(false)]
 		public void PictureModeShowsThePictureOrTheErrorPicture(bool loads) {
 			string folder = Setup.Folder("picture");
-			string picture = loads ? Picture(folder, "one.png", 40, 30) : Path.Combine(folder, "missing.png");
+			string picture = loads ? Picture(folder, "one.jpg", 40, 30, Color.Yellow) : Path.Combine(folder, "missing.png");
 			using (FormHost saver = Saver("DisplayPicture", "<Picture>" + picture + "</Picture>")) {
 				PictureBox box = (PictureBox)saver["pictureBoxPicture"];
 				Assert.True(saver.On(() => box.Visible && !saver["panelTipWindow"].Visible));
@@ -90,6 +111,7 @@ namespace IPPbxScreensaver.Tests {
 				Assert.Equal(!loads, ReferenceEquals(error, shown));
 				if (loads) {
 					Assert.Equal(new Size(40, 30), shown.Size);
+					Assert.True(OnScreen(saver, box, Color.Yellow), "the JPEG is not on the screen");
 				}
 			}
 		}
@@ -98,8 +120,8 @@ namespace IPPbxScreensaver.Tests {
 		public void RandomPicturesComeInTurnAndLargeOnesAreShrunk() {
 			string folder = Setup.Folder("pictures");
 			Rectangle screen = Screen.PrimaryScreen.Bounds;
-			Picture(folder, "small.png", 40, 30);
-			Picture(folder, "large.jpg", screen.Width * 2, screen.Height * 2);
+			Picture(folder, "small.jpg", 40, 30, Color.Yellow);
+			Picture(folder, "large.png", screen.Width * 2, screen.Height * 2, Color.Lime);
 			File.WriteAllText(Path.Combine(folder, "notes.txt"), "not a picture");
 			using (FormHost saver = Saver("DisplayRandomPicture", "<PictureFolder>" + folder + "</PictureFolder>", "<ChangeInterval>300</ChangeInterval>")) {
 				PictureBox box = (PictureBox)saver["pictureBoxPicture"];
@@ -111,6 +133,7 @@ namespace IPPbxScreensaver.Tests {
 						Assert.Equal(screen.Size, saver.On(() => box.Size));
 						Assert.Equal(PictureBoxSizeMode.StretchImage, saver.On(() => box.SizeMode));
 					}
+					Assert.True(OnScreen(saver, box, width > 40 ? Color.Lime : Color.Yellow), "picture " + width + " wide is not on the screen");
 					saver.Raise(null, "OnKeyDown", new KeyEventArgs(Keys.N));
 				}
 				Assert.Equal(new[] { 40, screen.Width * 2 }, widths.OrderBy(w => w));
