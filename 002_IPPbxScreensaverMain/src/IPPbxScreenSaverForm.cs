@@ -316,7 +316,11 @@ namespace IPPbxScreensaverMain {
 				// When the client manager cannot be reached, the configured mode is overridden by
 				// one error tip, whose title is shown in red.
 				if(!Connect()) {
+					// Only in memory: UpdatePanel then takes the tip in every mode.
+					configHandler.Config.Mode = IPPbxScreensaverConfig.ScreensaverMode.DisplayTips;
+					pictureBoxPicture.Visible = false;
 					currentPanel = panelTipWindow;
+					currentPanel.Visible = true;
 
 					// Clearing the pool and adding one tip makes UpdatePanel show that tip on
 					// every tick.

@@ -34,10 +34,18 @@ namespace IPPbxScreensaver.Tests {
 			return output.ToString();
 		}
 
-		[Fact]
-		public void LineManagerDownShowsOnlyTheErrorTipWithItsTitleInRed() {
+		/// <summary>
+		/// In a picture mode too, only the error tip shows: the picture (here the error picture of
+		/// a missing file) stays hidden.
+		/// </summary>
+		[Theory]
+		[InlineData("DisplayTips")]
+		[InlineData("DisplayPicture")]
+		public void LineManagerDownShowsOnlyTheErrorTipWithItsTitleInRed(string mode) {
+			Setup.Settings("<Mode>" + mode + "</Mode>", "<ChangeInterval>300</ChangeInterval>");
 			using (FormHost saver = Saver(null)) {
 				for (int tick = 0; tick < 3; tick++) {
+					Assert.True(saver.On(() => saver["panelTipWindow"].Visible && !saver["pictureBoxPicture"].Visible));
 					Assert.Equal("Error", saver.On(() => saver["labelTitle"].Text));
 					Assert.Equal(Color.Red, saver.On(() => saver["labelTitle"].ForeColor));
 					Assert.Equal("The Velvodex phone client cannot be reached", saver.On(() => saver["labelTipTitle"].Text));
