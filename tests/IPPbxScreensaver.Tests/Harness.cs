@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -126,6 +127,18 @@ namespace IPPbxScreensaver.Tests {
 			StringWriter output = new StringWriter();
 			Console.SetOut(TextWriter.Synchronized(output));
 			return output;
+		}
+
+		/// <summary>
+		/// The colour that the screen shows at a point.
+		/// </summary>
+		public static Color ScreenPixel(int x, int y) {
+			using (Bitmap pixel = new Bitmap(1, 1)) {
+				using (Graphics g = Graphics.FromImage(pixel)) {
+					g.CopyFromScreen(new Point(x, y), Point.Empty, new Size(1, 1));
+				}
+				return pixel.GetPixel(0, 0);
+			}
 		}
 
 		public static bool WaitFor(Func<bool> condition, int milliseconds = 10000) {

@@ -6,15 +6,6 @@ using Xunit;
 
 namespace IPPbxScreensaver.Tests {
 	public class PreviewTests {
-		private static Color ScreenPixel(int x, int y) {
-			using (Bitmap pixel = new Bitmap(1, 1)) {
-				using (Graphics g = Graphics.FromImage(pixel)) {
-					g.CopyFromScreen(new Point(x, y), Point.Empty, new Size(1, 1));
-				}
-				return pixel.GetPixel(0, 0);
-			}
-		}
-
 		private static Process Start(string program, string arguments) {
 			return Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
 		}
@@ -29,9 +20,9 @@ namespace IPPbxScreensaver.Tests {
 			using (Process preview = Start("mono", "IPPbxScreensaver.exe /p " + Convert.ToUInt32(Regex.Match(host.StandardOutput.ReadLine(), "0x[0-9a-f]+").Value, 16))) {
 				try {
 					// The two frames of ring.gif are plain light and dark grey; the centre is (116,96).
-					Assert.True(Setup.WaitFor(() => ScreenPixel(116, 96).ToArgb() == Color.FromArgb(0xc0, 0xc0, 0xc0).ToArgb()));
-					Assert.True(Setup.WaitFor(() => ScreenPixel(116, 96).ToArgb() == Color.FromArgb(0x40, 0x40, 0x40).ToArgb()));
-					Assert.NotEqual(ScreenPixel(116, 96), ScreenPixel(86, 96));
+					Assert.True(Setup.WaitFor(() => Setup.ScreenPixel(116, 96).ToArgb() == Color.FromArgb(0xc0, 0xc0, 0xc0).ToArgb()));
+					Assert.True(Setup.WaitFor(() => Setup.ScreenPixel(116, 96).ToArgb() == Color.FromArgb(0x40, 0x40, 0x40).ToArgb()));
+					Assert.NotEqual(Setup.ScreenPixel(116, 96), Setup.ScreenPixel(86, 96));
 
 					host.Kill();
 					Assert.True(preview.WaitForExit(10000), "the preview did not end with its host window");

@@ -42,12 +42,8 @@ namespace IPPbxScreensaver.Tests {
 		private static bool OnScreen(FormHost saver, PictureBox box, Color colour) {
 			Point centre = saver.On(() => box.PointToScreen(new Point(box.Width / 2, box.Height / 2)));
 			return Setup.WaitFor(() => {
-				using (Bitmap pixel = new Bitmap(1, 1))
-				using (Graphics g = Graphics.FromImage(pixel)) {
-					g.CopyFromScreen(centre, Point.Empty, pixel.Size);
-					Color c = pixel.GetPixel(0, 0);
-					return Math.Abs(c.R - colour.R) + Math.Abs(c.G - colour.G) + Math.Abs(c.B - colour.B) < 24;
-				}
+				Color c = Setup.ScreenPixel(centre.X, centre.Y);
+				return Math.Abs(c.R - colour.R) + Math.Abs(c.G - colour.G) + Math.Abs(c.B - colour.B) < 24;
 			}, 3000);
 		}
 
