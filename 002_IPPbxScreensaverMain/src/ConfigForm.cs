@@ -183,7 +183,7 @@ namespace IPPbxScreensaverMain
             // buttonBrowseFolder
             // 
             res.ApplyResources(this.buttonBrowseFolder, "buttonBrowseFolder");
-            this.buttonBrowseFolder.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonBrowseFolder.DialogResult = System.Windows.Forms.DialogResult.None;
             this.buttonBrowseFolder.Name = "buttonBrowseFolder";
             this.buttonBrowseFolder.Click += new System.EventHandler(this.buttonBrowseFolder_Click);
             // 

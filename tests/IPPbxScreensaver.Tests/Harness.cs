@@ -12,18 +12,22 @@ using Xunit;
 
 namespace IPPbxScreensaver.Tests {
 	/// <summary>
-	/// Runs a form on its own UI thread with Application.Run, as the program does, and lets a test
-	/// reach its controls by name.
+	/// Runs a form on its own UI thread with Application.Run, as the program does, or modally, and
+	/// lets a test reach its controls by name.
 	/// </summary>
 	sealed class FormHost : IDisposable {
 		private readonly Thread thread;
 
-		public FormHost(Func<Form> create) {
+		public FormHost(Func<Form> create, bool modal = false) {
 			ManualResetEvent shown = new ManualResetEvent(false);
 			thread = new Thread(() => {
 				Form = create();
 				Form.Shown += delegate { shown.Set(); };
-				Application.Run(Form);
+				if (modal) {
+					Form.ShowDialog();
+				} else {
+					Application.Run(Form);
+				}
 				shown.Set();
 			});
 			thread.SetApartmentState(ApartmentState.STA);

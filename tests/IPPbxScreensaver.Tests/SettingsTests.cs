@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using IPPbxScreensaverMain;
 using Xunit;
@@ -75,6 +76,23 @@ namespace IPPbxScreensaver.Tests {
 			Assert.Equal(writes, before != File.ReadAllText(Setup.SettingsFile));
 			Assert.Equal(writes ? IPPbxScreensaverConfig.ScreensaverMode.DisplayRandomPicture : IPPbxScreensaverConfig.ScreensaverMode.DisplayTips, saved.Mode);
 			Assert.Equal(writes ? 120 : 10, saved.ChangeInterval);
+		}
+
+		/// <summary>
+		/// Shown modally too, the dialog stays open after the folder browser, so OK can save.
+		/// </summary>
+		[Fact]
+		public void BrowsingForTheFolderKeepsTheModalDialogOpen() {
+			Setup.Settings("<Mode>DisplayRandomPicture</Mode>");
+			using (FormHost dialog = new FormHost(() => new ConfigForm(), true)) {
+				dialog.Form.BeginInvoke(new Action(((Button)dialog["buttonBrowseFolder"]).PerformClick));
+				Form browser = null;
+				Assert.True(Setup.WaitFor(() => (browser = dialog.On(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != dialog.Form))) != null));
+				dialog.Do(browser.Close);
+				Assert.False(dialog.Ended(1000), "the dialog closed after browsing");
+				dialog.Do(() => ((Button)dialog["buttonOK"]).PerformClick());
+				Assert.True(dialog.Ended());
+			}
 		}
 
 		[Fact]
