@@ -201,8 +201,9 @@ namespace IPPbxScreensaverMain {
 				Out(tsGeneral, TraceLevel.Error,  "IPPbxScreenSaverForm", ex.ToString());
 			}
 
-			// The queue is static and is shared by every form instance.
-			if(CEQueue==null) CEQueue = new Queue();
+			// The queue is static and is shared by every form instance. Enqueue runs on the thread
+			// that raises the notification while a pool thread dequeues, so it is synchronized.
+			if(CEQueue==null) CEQueue = Queue.Synchronized(new Queue());
 		}
 
 		/// <summary> 
@@ -241,16 +242,16 @@ namespace IPPbxScreensaverMain {
 					if(ScreenRectangles[i].Right == Screen.PrimaryScreen.Bounds.Left) { //screen on the left
 						AllScreensRectangle.X = ScreenRectangles[i].Left;	
 						AllScreensRectangle.Width += ScreenRectangles[i].Width;
-						AllScreensRectangle.Height = Math.Max(ScreenRectangles[i].Bottom, AllScreensRectangle.Bottom);
+						AllScreensRectangle.Height = Math.Max(ScreenRectangles[i].Bottom, AllScreensRectangle.Bottom) - AllScreensRectangle.Y;
 					} else if(ScreenRectangles[i].Left == Screen.PrimaryScreen.Bounds.Right) { //screen on the right
 						AllScreensRectangle.Width += ScreenRectangles[i].Width;
-						AllScreensRectangle.Height = Math.Max(ScreenRectangles[i].Bottom, AllScreensRectangle.Bottom);
+						AllScreensRectangle.Height = Math.Max(ScreenRectangles[i].Bottom, AllScreensRectangle.Bottom) - AllScreensRectangle.Y;
 					} else if(ScreenRectangles[i].Top == Screen.PrimaryScreen.Bounds.Bottom) { //screen below
 						AllScreensRectangle.Height += ScreenRectangles[i].Height;
 					} else if(ScreenRectangles[i].Bottom == Screen.PrimaryScreen.Bounds.Top) { //sceen above
 						AllScreensRectangle.Y = ScreenRectangles[i].Top;	
 						AllScreensRectangle.Height += ScreenRectangles[i].Height;
-						AllScreensRectangle.Width = Math.Max(ScreenRectangles[i].Right, AllScreensRectangle.Right);
+						AllScreensRectangle.Width = Math.Max(ScreenRectangles[i].Right, AllScreensRectangle.Right) - AllScreensRectangle.X;
 					}
 				}
 			}
@@ -353,7 +354,7 @@ namespace IPPbxScreensaverMain {
 						tipHistory.Clear();
 					}
 					if(tips.Count > 0) {
-						int i = rand.Next(0,tips.Count-1);
+						int i = rand.Next(0,tips.Count);
 						Tip sTip = (Tip)tips[i];
 						tipHistory.Add(sTip);
 						tips.RemoveAt(i);
@@ -371,11 +372,14 @@ namespace IPPbxScreensaverMain {
 					if(this.AvailablePictureFiles.Count > 0) {
 						bool bDone = false;
 						while(!bDone) {
-							int i = rand.Next(0,this.AvailablePictureFiles.Count-1);
+							int i = rand.Next(0,this.AvailablePictureFiles.Count);
 							FileInfo fi = (FileInfo)AvailablePictureFiles[i];
+							Image previous = this.pictureBoxPicture.Image;
 							try {
-								// A 32-bit copy, as for one picture.
-								Image im = new Bitmap(Image.FromFile(fi.FullName));
+								// A 32-bit copy, as for one picture; the loaded file is released.
+								Image file = Image.FromFile(fi.FullName);
+								Image im = new Bitmap(file);
+								file.Dispose();
 								this.pictureBoxPicture.SizeMode = PictureBoxSizeMode.AutoSize;
 								this.pictureBoxPicture.Image = im;
 								bDone = true;
@@ -385,6 +389,8 @@ namespace IPPbxScreensaverMain {
 								this.pictureBoxPicture.Image = GenerateErrorPicture(fi.Name);
 								bDone = true;
 							}
+							// The picture shown before is released, but never the shared error image.
+							if(previous != null && previous != pictureBoxErrorImage.Image) previous.Dispose();
 							if(bDone) {
 								this.SeenPictureFiles.Add(fi);
 								this.AvailablePictureFiles.RemoveAt(i);
@@ -394,6 +400,7 @@ namespace IPPbxScreensaverMain {
 
 							if(this.AvailablePictureFiles.Count == 0) {
 								this.AvailablePictureFiles.AddRange(this.SeenPictureFiles);
+								this.SeenPictureFiles.Clear();
 							}
 						}
 					} else {
@@ -564,6 +571,7 @@ namespace IPPbxScreensaverMain {
 						tips.Add(new Tip(title, description));
 					}
 				}
+				r.Close();
 				Out(tsGeneral, TraceLevel.Info,  METHOD_NAME, "Number of tips found: " + tips.Count);
 			}
 		}
@@ -1246,7 +1254,7 @@ namespace IPPbxScreensaverMain {
 			if(ce.Msg == CLMgrMessages.CLMgrLineStateChangedMessage) {
 				// The index is checked against the line count before DispGetLine, because the
 				// library may report indices this form has no line for.
-				if(ce.Param <= clmgr.DispNumberOfLines &&
+				if(ce.Param < clmgr.DispNumberOfLines &&
 					ce.Param >= 0		) {
 					ClientLine l = (ClientLine)clmgr.DispGetLine((int)ce.Param);
 					CLMGRLib.CLMgrLineStates state = (CLMGRLib.CLMgrLineStates)l.DispState;
@@ -1280,7 +1288,6 @@ namespace IPPbxScreensaverMain {
 						ce.Form.Invoke(new NewCallCallback(ce.Form.NewCall), new Object[]{cp});
 					} else {
 						ce.Form.Invoke(new CancelCallCallback(ce.Form.CancelCall));
-						this.DisplayNewCallPanel(false);
 						this.RingingLine = null;
 						this.NotificationCall = false;
 					}
@@ -1305,7 +1312,6 @@ namespace IPPbxScreensaverMain {
 					ce.Form.Invoke(new NewCallCallback(ce.Form.NewCall), new Object[]{cp});
 				} else {
 					ce.Form.Invoke(new CancelCallCallback(ce.Form.CancelCall));
-					this.DisplayNewCallPanel(false);
 					this.RingingLine = null;
 					this.NotificationCall = false;
 				}
@@ -1396,7 +1402,11 @@ namespace IPPbxScreensaverMain {
 			Font f = new Font(this.Font.Name, 16);
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
-			g.DrawString(m, f, new SolidBrush(Color.Black), r, sf);
+			SolidBrush b = new SolidBrush(Color.Black);
+			g.DrawString(m, f, b, r, sf);
+			b.Dispose();
+			f.Dispose();
+			sf.Dispose();
 			g.Dispose();
 
 			return(im);

@@ -25,6 +25,15 @@ namespace IPPbxScreensaver.Tests {
 		}
 
 		/// <summary>
+		/// Tells later whether the tip was changed off the form's UI thread.
+		/// </summary>
+		private static Func<bool> TipChangedOffThread(FormHost saver) {
+			bool offThread = false;
+			saver.Do(() => saver["labelTipTitle"].TextChanged += delegate { offThread |= saver.Form.InvokeRequired; });
+			return () => offThread;
+		}
+
+		/// <summary>
 		/// Clicks Accept, checks that the saver closed and returns what the line manager wrote.
 		/// </summary>
 		private static string Accept(FormHost saver) {
@@ -99,10 +108,12 @@ namespace IPPbxScreensaver.Tests {
 		[Fact]
 		public void PanelGoesWhenTheLineStopsRinging() {
 			using (FormHost saver = Saver("ring;0;0301234567;Alice Example;200;Bob Builder", "wait;1500", "idle;0")) {
+				Func<bool> offThread = TipChangedOffThread(saver);
 				Assert.True(PanelShown(saver, true));
 				Assert.True(PanelShown(saver, false));
 				Assert.True(saver.On(() => saver["panelTipWindow"].Visible));
 				Assert.False(saver.Ended(500));
+				Assert.False(offThread(), "the tip was changed off the UI thread");
 			}
 		}
 
@@ -110,12 +121,14 @@ namespace IPPbxScreensaver.Tests {
 		public void GroupNotificationCallShowsGoesAndIsPickedUp() {
 			using (FormHost saver = Saver("notify;0305555555;Dora Caller;210;Support", "wait;1500", "notifyend",
 				"wait;1500", "notify;0305555555;Dora Caller;210;Support")) {
+				Func<bool> offThread = TipChangedOffThread(saver);
 				Assert.True(PanelShown(saver, true));
 				Assert.Equal("Group call notification", saver.On(() => saver["labelNewCallTitle"].Text));
 				Assert.Equal("Dora Caller" + NL + "0305555555", saver.On(() => saver["labelFrom"].Text));
 				Assert.Equal("Support" + NL + "210", saver.On(() => saver["labelTo"].Text));
 				Assert.True(PanelShown(saver, false));
 				Assert.True(PanelShown(saver, true));
+				Assert.False(offThread(), "the tip was changed off the UI thread");
 
 				Assert.Contains("DispPickupGroupNotificationCall: line 0", Accept(saver));
 			}
