@@ -41,7 +41,8 @@ namespace IPPbxScreensaver {
 				// parameter.
 				mi.Invoke(null, new object[] {args});
 			}
-			catch (ApplicationException e) {
+			// A missing or broken main executable is traced like a failure of the program itself.
+			catch (Exception e) when (e is ApplicationException || e is System.IO.IOException || e is BadImageFormatException) {
 				Trace.WriteLine(e.ToString());
 				for (Exception inner = e.InnerException;
 					inner != null;
