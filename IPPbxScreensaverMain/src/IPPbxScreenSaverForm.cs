@@ -230,7 +230,7 @@ namespace IPPbxScreensaverMain {
 		/// gives X=-1280 and Width=3200. Screens that do not touch the primary directly are not
 		/// added to it.
 		/// </summary>
-		private void CalulateBounds() {
+		private void CalculateBounds() {
 			Screen[] Screens = Screen.AllScreens;
 			AllScreensRectangle = Screen.PrimaryScreen.Bounds;
 
@@ -259,7 +259,7 @@ namespace IPPbxScreensaverMain {
 		}
 
 		private void IPPbxScreenSaverForm_Load(object sender, System.EventArgs e) {
-			CalulateBounds();
+			CalculateBounds();
 			// The borderless form is stretched over all adjacent monitors. Panel positions are
 			// later converted from screen to client coordinates.
 			this.Bounds = AllScreensRectangle;
@@ -292,12 +292,12 @@ namespace IPPbxScreensaverMain {
 						DirectoryInfo di = new DirectoryInfo(this.configHandler.Config.PictureFolder);
 						FileInfo[] files = di.GetFiles();
 						foreach(FileInfo fi in files) {
-							String fullname = fi.Extension.ToLower();
-							if( fullname == ".bmp" ||
-								fullname == ".jpg" ||
-								fullname == ".png" ||
-								fullname == ".gif" ||
-								fullname == ".jpeg"
+							String extension = fi.Extension.ToLower();
+							if( extension == ".bmp" ||
+								extension == ".jpg" ||
+								extension == ".png" ||
+								extension == ".gif" ||
+								extension == ".jpeg"
 								)
 								this.AvailablePictureFiles.Add(fi);
 						}
