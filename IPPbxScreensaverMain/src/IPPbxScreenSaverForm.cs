@@ -424,12 +424,12 @@ namespace IPPbxScreensaverMain {
 			double facx=0;
 			double facy=0;
 			if(currentPanel.Width >= ScreenRectangles[s].Width) {
-				facx = (double)ScreenRectangles[s].Width / (double)currentPanel.Width;
+				facx = (double)ScreenRectangles[s].Width / currentPanel.Width;
 			} else {
 				facx=0;
 			}
 			if(currentPanel.Height >= ScreenRectangles[s].Height) {
-				facy = (double)ScreenRectangles[s].Height / (double)currentPanel.Height;
+				facy = (double)ScreenRectangles[s].Height / currentPanel.Height;
 			} else {
 				facy=0;
 			}
@@ -452,8 +452,8 @@ namespace IPPbxScreensaverMain {
 				// part.
 				if(pb != null) pb.SizeMode = PictureBoxSizeMode.StretchImage;
 
-				currentPanel.Width = (int)((double)size.Width * fac);
-				currentPanel.Height = (int)((double)size.Height * fac);
+				currentPanel.Width = (int)(size.Width * fac);
+				currentPanel.Height = (int)(size.Height * fac);
 			}
 
 			Point p = new Point();
@@ -472,12 +472,10 @@ namespace IPPbxScreensaverMain {
 				p.Y = 0;
 			}
 
-			Point loc = new Point(p.X, p.Y);
-			loc.Offset(ScreenRectangles[s].X, ScreenRectangles[s].Y);
+			p.Offset(ScreenRectangles[s].X, ScreenRectangles[s].Y);
 			// Location is relative to the form, whose origin can be left of or above the primary
 			// screen.
-			loc = this.PointToClient(loc);
-			currentPanel.Location = loc;
+			currentPanel.Location = this.PointToClient(p);
 		}
 
 		private void OnMouseEvent(object sender, MouseEventArgs e) {
@@ -531,11 +529,10 @@ namespace IPPbxScreensaverMain {
 			Point center, topleft;
 		
 			Rectangle r = Screen.PrimaryScreen.Bounds;
-			center = new Point((r.Right - Screen.PrimaryScreen.Bounds.Left)/2, (Screen.PrimaryScreen.Bounds.Bottom - Screen.PrimaryScreen.Bounds.Top)/2);
+			center = new Point((r.Right - r.Left)/2, (r.Bottom - r.Top)/2);
 			topleft = center;
 			topleft.Offset(-panelNewCall.Width/2, -panelNewCall.Height/2);
-			Rectangle rp = Screen.PrimaryScreen.Bounds;
-			topleft.Offset(rp.X - AllScreensRectangle.X, Screen.PrimaryScreen.Bounds.Y - AllScreensRectangle.Y);
+			topleft.Offset(r.X - AllScreensRectangle.X, r.Y - AllScreensRectangle.Y);
 			panelNewCall.Location = topleft;
 		}
 
@@ -1256,7 +1253,7 @@ namespace IPPbxScreensaverMain {
 				// library may report indices this form has no line for.
 				if(ce.Param < clmgr.DispNumberOfLines &&
 					ce.Param >= 0		) {
-					ClientLine l = (ClientLine)clmgr.DispGetLine((int)ce.Param);
+					ClientLine l = (ClientLine)clmgr.DispGetLine(ce.Param);
 					CLMGRLib.CLMgrLineStates state = (CLMGRLib.CLMgrLineStates)l.DispState;
 					Out(tsGeneral, TraceLevel.Error,  MethodName, "Line " + ce.Param.ToString(CultureInfo.CurrentUICulture) + " State: " + state.ToString());
 

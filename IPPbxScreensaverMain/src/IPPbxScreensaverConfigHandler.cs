@@ -119,7 +119,7 @@ namespace IPPbxScreensaverMain
                 // default. Unrecognised Mode text does the same.
                 if (null != xNode)
                 {
-                    switch (xNode.InnerText.ToString())
+                    switch (xNode.InnerText)
                     {
                         case "DisplayTips":
                             config.Mode = IPPbxScreensaverConfig.ScreensaverMode.DisplayTips;
@@ -136,13 +136,13 @@ namespace IPPbxScreensaverMain
                 xNode = xDoc.SelectSingleNode("/def:IPPbxScreensaverConfig/def:Picture", nsmgr);
                 if (null != xNode)
                 {
-                    config.Picture = xNode.InnerText.ToString();
+                    config.Picture = xNode.InnerText;
                 }
                 // get picture-folder node by path
                 xNode = xDoc.SelectSingleNode("/def:IPPbxScreensaverConfig/def:PictureFolder", nsmgr);
                 if (null != xNode)
                 {
-                    config.PictureFolder = xNode.InnerText.ToString();
+                    config.PictureFolder = xNode.InnerText;
                 }
                 // get change interval node by path
                 xNode = xDoc.SelectSingleNode("/def:IPPbxScreensaverConfig/def:ChangeInterval", nsmgr);
@@ -151,7 +151,7 @@ namespace IPPbxScreensaverMain
                     // Non-numeric text throws a FormatException, which the catch below traces and
                     // rethrows. No range check is made here; the dialog does it on load.
                     config.ChangeInterval = 
-                        Int32.Parse(xNode.InnerText.ToString(), 
+                        Int32.Parse(xNode.InnerText, 
                         System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
