@@ -4,7 +4,6 @@ using System.Threading;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 
 namespace IPPbxScreensaverMain
 {
